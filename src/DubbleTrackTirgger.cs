@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Has only empty Start and Update methods, so attaching it changes nothing.
+/// </summary>
+public class DubbleTrackTirgger : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

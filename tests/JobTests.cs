@@ -9,12 +9,14 @@ using Xunit;
 
 public class JobTests
 {
-    [Fact]
-    public void Start_places_each_entry_of_the_level_row_on_its_marker_and_destroys_the_markers()
+    [Theory]
+    [InlineData(4)]
+    [InlineData(8)]
+    public void Start_places_each_entry_of_the_level_row_on_its_marker_and_destroys_the_markers(int level)
     {
-        GameObject levelObject = Program.BuildLevel(6);
+        GameObject levelObject = Program.BuildLevel(level);
         loadGameBg bg = levelObject.GetComponent<loadGameBg>();
-        string[] row = bg.trackT[levelObject.GetComponent<LoadTrain>().levelSuffle[5]];
+        string[] row = bg.trackT[levelObject.GetComponent<LoadTrain>().levelSuffle[level - 1]];
         GameObject[][] prefabs = { bg.PrefabsA, bg.PrefabsB, bg.PrefabsC, bg.PrefabsD, bg.PrefabsE, bg.PrefabsF, bg.PrefabsG, bg.PrefabsH, bg.PrefabsEe };
         int before = Program.Placed<Stoper>().Length;
 
@@ -24,6 +26,8 @@ public class JobTests
         Assert.Equal(row.Length, placed.Length);
         Assert.Contains(row, entry => entry.StartsWith("h_"));
         Assert.Contains(row, entry => entry.StartsWith("ee_"));
+        // No marker is named twice, so no two pieces lie on one spot.
+        Assert.Equal(row.Length, placed.Select(p => p.transform.position).Distinct().Count());
         for (int i = 0; i < row.Length; i++)
         {
             string[] entry = row[i].Split('_');

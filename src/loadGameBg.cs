@@ -34,7 +34,7 @@ public class loadGameBg : MonoBehaviour
     public GameObject[] trackpathNumber;
     CarGameplay carGameplay;
     LoadTrain loadTrain;
-    GameObject[] tt;
+    GameObject[] trackPrefabs;
     public void loadTrack()
     {
         carGameplay = GetComponent<CarGameplay>();
@@ -57,16 +57,16 @@ public class loadGameBg : MonoBehaviour
             trackPathNumber = separate[0] == "a" ? 0 : separate[0] == "b" ? 1 : separate[0] == "c" ? 2 : separate[0] == "d" ? 3 : separate[0] == "e" ? 4 : separate[0] == "ee" ? 8 : separate[0] == "f" ? 5 : separate[0] == "g" ? 6 : 7;
             // Chooses the prefab array with the same prefix mapping; unknown prefixes fall through
             // to PrefabsH.
-            tt = separate[0] == "a" ? PrefabsA : separate[0] == "b" ? PrefabsB : separate[0] == "c" ? PrefabsC : separate[0] == "d" ? PrefabsD : separate[0] == "e" ? PrefabsE : separate[0] == "ee" ? PrefabsEe : separate[0] == "f" ? PrefabsF : separate[0] == "g" ? PrefabsG : PrefabsH;
+            trackPrefabs = separate[0] == "a" ? PrefabsA : separate[0] == "b" ? PrefabsB : separate[0] == "c" ? PrefabsC : separate[0] == "d" ? PrefabsD : separate[0] == "e" ? PrefabsE : separate[0] == "ee" ? PrefabsEe : separate[0] == "f" ? PrefabsF : separate[0] == "g" ? PrefabsG : PrefabsH;
             // The number after the underscore is a child index under the marker group, so "a_13"
             // needs that group to have at least 14 children.
             PathEditor pathEditor = trackpathNumber[trackPathNumber].transform.GetChild(int.Parse(separate[1])).GetComponent<PathEditor>();
 
-           // The marker's PathEditor decides which prefab variant to spawn; x must be a valid
-           // index into the chosen prefab array.
-           int x =  pathEditor.currentTrack.TrackPrefabNumber;
+           // The marker's PathEditor decides which prefab variant to spawn; prefabNumber must be a
+           // valid index into the chosen prefab array.
+           int prefabNumber =  pathEditor.currentTrack.TrackPrefabNumber;
            trackClone =  Instantiate( //instantiate the bg
-                    tt[x],
+                    trackPrefabs[prefabNumber],
                     trackpathNumber[trackPathNumber].transform.GetChild(int.Parse(separate[1])).transform.position,trackpathNumber[trackPathNumber].transform.GetChild(int.Parse(separate[1])).transform.rotation
                     ) as GameObject;
            // Mirrored markers may have a negative x scale. Only x is made positive, so the clone

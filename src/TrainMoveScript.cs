@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class TrainMoveScript : MonoBehaviour
 {
-    GameObject TrainSpeedControl;
+    GameObject trainSpeedControlObject;
     float forceValue;
     bool Flag = true;
     float maxForceValue;
@@ -19,8 +19,8 @@ public class TrainMoveScript : MonoBehaviour
         Physics.IgnoreLayerCollision(0, 8, true);
         Physics.IgnoreLayerCollision(8, 8, false);
         // Needs an object named "TrainSpeedControl" in the scene, otherwise the next line throws.
-        TrainSpeedControl = GameObject.Find("TrainSpeedControl");
-        trainSpeedControl = TrainSpeedControl.GetComponent<TrainSpeedControl>();
+        trainSpeedControlObject = GameObject.Find("TrainSpeedControl");
+        trainSpeedControl = trainSpeedControlObject.GetComponent<TrainSpeedControl>();
 
         // Drag and angular drag of 1 slow the body down whenever no force is pushing it.
         GetComponent<Rigidbody>().drag = 1; 

@@ -49,8 +49,8 @@ public class GateAnimation : MonoBehaviour
     /// <summary>
     /// call from current level structure
     /// </summary>
-    public void gateState(int k) 
+    public void gateState(int value) 
     {
-        animateGate("gateOpen", k);
+        animateGate("gateOpen", value);
     }
 }

@@ -7,7 +7,7 @@ using Xunit;
 // The stand-in's scene, held keys and layers are shared, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
     [Theory]
     [InlineData(4)]
